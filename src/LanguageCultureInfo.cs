@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System.Collections;
+using System.Windows.Forms;
+using System.Runtime;
+
+namespace QuickStartButton
+{
+    public class LanguageCultureInfo
+    {
+         /// <summary>
+         /// Walks the full list of cultures the framework knows, across every culture type.
+         /// </summary>
+         public static void cultureInfo()
+         {
+            System.Collections.IEnumerator IEnum = System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures).GetEnumerator();
+
+            while (IEnum.MoveNext())
+            {
+            }
+         }
+       
+    }
+
+}
