@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using QuickStartButton.Properties;
 using System.Globalization;
 
 namespace QuickStartButton
