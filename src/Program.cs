@@ -109,6 +109,7 @@ namespace QuickStartButton
         /// </summary>
         public void UpdatBattery()
         {
+            ImageBattery1.ToolTip = Rm.GetString("ToolTipBatteryMessage", Culture);
             if(MainWindow.BA1.Battery1Exist == false)
             {
                 TextBlockTimes1.Text = Rm.GetString("TextBlockTimes", Culture);
