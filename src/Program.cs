@@ -160,14 +160,11 @@ namespace QuickStartButton
         /// </summary>
         public void GetPosition()
         {
-            int x, y;
             if (MainWindow.MW1Drag == false)
             {
                 System.Drawing.Rectangle resolution = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
-                x = resolution.Width;
-                y = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
-                MainWindow.MW1ScreenX = x - this.Width;
-                MainWindow.MW1ScreenY = y - (this.Height + 40);
+                MainWindow.MW1ScreenX = resolution.Width - this.Width;
+                MainWindow.MW1ScreenY = resolution.Height - (this.Height + 40);
             }
             else
             {
