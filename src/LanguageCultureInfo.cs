@@ -1,8 +1,3 @@
-using System.Collections.Generic;
-using System.Collections;
-using System.Windows.Forms;
-using System.Runtime;
-
 namespace QuickStartButton
 {
     public class LanguageCultureInfo

@@ -1,18 +1,10 @@
 using System;
-using System.Text;
 using System.IO;
 using System.Globalization;
-using System.Drawing;
 using System.Resources;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using System.Windows.Media;
-using System.Windows.Shapes;
-using System.Windows.Threading;
-using System.Media;
-using System.Data;
-using System.Management;
 namespace QuickStartButton
 {
     /// <summary>
